@@ -137,6 +137,7 @@ public class Init : MonoBehaviour {
     {         
         SceneAsyncOperation = Application.LoadLevelAsync("UIScene");
         yield return SceneAsyncOperation;
+        gameObject.SetActive(false);
     }
 	
 	#endregion

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+//检视面板显示的中文名
+public class CNNameAttribute : PropertyAttribute
+{
+    public CNNameAttribute(string name) { }
+}

@@ -1,0 +1,1 @@
+public enum CameraMoveType { NOMAL, QUICK, MOVEIN, MOVEOUT }

@@ -1,0 +1,1 @@
+public enum GiftBoxPathEnum { Path_SelectTank, Path_SelectPlane }

@@ -1,0 +1,1 @@
+public enum PayTypeEnum { RMB, Diamond, Gold }

@@ -1,0 +1,1 @@
+public enum RoleType { T_Tank, T_Plane }

@@ -1,0 +1,1 @@
+public enum TeachFingerDic { F_LeftDown }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class TimeScale
+{
+    public static void SetPause(bool pause)
+    {
+        Time.timeScale = pause ? 0 : 1;
+    }
+}
