@@ -14,7 +14,7 @@ static partial class UIScene
         data.UiRole_Tank[5].GetComponent<UiRole>().BeHuangJin = true;
         data.UiRole_Plane = Prefabs(prefabs, "Plane", Data.MaxFollowC);
 
-        //车库：相机正对坦克台，转向右后方的飞机台（两台到相机初始位置一样远，滑入滑出的边缘才对）
+        //车库：相机对着坦克台，退后右转对着飞机台（两台离相机初始位置一样远，滑动的边缘才对）
         var carport = Build.Add<PanelCarport>(null, "Carport");
         Transform cp = carport.transform;
         var cam = Build.Add<UICamera>(cp, "Camera");
@@ -50,8 +50,8 @@ static partial class UIScene
         sc.btnRight = Build.Btn(t, "BtnRight");
         sc.btnFindTreasure = Build.Btn(t, "BtnFindTreasure");
         sc.btnVip = Build.Btn(t, "BtnVip");
-        st.powerNums = Build.Add<Text>(t, "Power").gameObject.AddComponent<SpriteNumber>();
-        st.sortCompent = Sort(t);
+        st.powerNums = OnText<SpriteNumber>(t, "Power");
+        st.sortCompent = OnText<SortCompent>(t, "Sort");
         st.selectPoints = Points(t, Data.MaxPlayer);
         st.slideEventTrigger = Build.Add<SlideEventTrigger>(t, "Slide");
         var tb = st.tanksBtnContrl = Build.Add<TanksBtnCntrl>(t, "Btns");
@@ -71,7 +71,7 @@ static partial class UIScene
         uc.btnLeft = Build.Btn(t, "BtnLeft");
         uc.btnRight = Build.Btn(t, "BtnRight");
         tu.selectPoints = Points(t, Data.MaxPlayer);
-        tu.propertyDetials = Property(t);
+        tu.propertyDetials = OnText<PropertyDetials>(t, "Property");
         tu.slideEventTrigger = Build.Add<SlideEventTrigger>(t, "Slide");
         tb = tu.tanksBtnCntrl = Build.Add<TanksBtnCntrl>(t, "Btns");
         uc.btnUnLock = Btn(tb.btnUnLock = CostBtn(tb.transform, "BtnUnLock"));
@@ -89,8 +89,8 @@ static partial class UIScene
         Build.Btn(t, "BtnRight").onClick.AddListener(sp.BtnRight);
         Build.Btn(t, "BtnFindTreasure").onClick.AddListener(sp.BtnFindTreasure);
         Build.Btn(t, "BtnVip").onClick.AddListener(sp.BtnVip);
-        sp.powerNums = Build.Add<Text>(t, "Power").gameObject.AddComponent<SpriteNumber>();
-        sp.sortCompent = Sort(t);
+        sp.powerNums = OnText<SpriteNumber>(t, "Power");
+        sp.sortCompent = OnText<SortCompent>(t, "Sort");
         sp.selectPoints = Points(t, Data.MaxFollowC);
         sp.slideEventTrigger = Build.Add<SlideEventTrigger>(t, "Slide");
         var pb = sp.planeBtnContrl = PlaneBtns(t, () => sp.showDetials(false));
@@ -106,7 +106,7 @@ static partial class UIScene
         back.onClick.AddListener(pu.BtnBack);
         pu.btnBackTF = back.transform;
         pu.selectPoints = Points(t, Data.MaxFollowC);
-        pu.propertyDetials = Property(t);
+        pu.propertyDetials = OnText<PropertyDetials>(t, "Property");
         pb = pu.planeBtnContrl = PlaneBtns(t, pu.showDetials);
         pb.btnUpdate = CostBtn(pb.transform, "BtnUpLv", pb.BtnUpdateLV, pu.showDetials);
     }
@@ -136,18 +136,10 @@ static partial class UIScene
         return roles;
     }
 
-    static SortCompent Sort(Transform parent)
+    //Text 上的显示组件
+    static T OnText<T>(Transform parent, string name) where T : Component
     {
-        var sort = Build.Add<SortCompent>(parent, "Sort");
-        sort.sortText = sort.gameObject.AddComponent<Text>();
-        return sort;
-    }
-
-    static PropertyDetials Property(Transform parent)
-    {
-        var property = Build.Add<PropertyDetials>(parent, "Property");
-        property.levelText = property.gameObject.AddComponent<Text>();
-        return property;
+        return Build.Label(parent, name).gameObject.AddComponent<T>();
     }
 
     //翻页点 P0、P1…，当前的一个是 PointOn

@@ -8,10 +8,7 @@ static partial class UIScene
     static partial void BuildShop(Transform managers, Transform canvas)
     {
         // SpriteNumber 把数字写在同一物体的 Text 上
-        SpriteNumber Num(Transform p, string name)
-        {
-            return Build.Label(p, name).gameObject.AddComponent<SpriteNumber>();
-        }
+        SpriteNumber Num(Transform p, string name) { return Build.Label(p, name).gameObject.AddComponent<SpriteNumber>(); }
         string Rmb(ItemEnum id) { return "特价" + PaymentConfig.GetPayConfigItem((int)id, 1, DealPayReason.IAP).priceInRMB + "元"; }
         // 弹窗：说明文字、购买、返回
         void Pop(Component p, string text, UnityAction buy, UnityAction back)
@@ -40,11 +37,12 @@ static partial class UIScene
 
         // 金币页：两档人民币，两档钻石（新玩家有 60 钻石）
         var gold = shop.goldScrollView = Build.Add<GoldScrollView>(s, "Gold", false);
-        gold.goldBuyDatas = new[] {
-            new GoldBuyData { buyNum = 30000, costType = PayTypeEnum.RMB, buyItemEnum = ItemEnum.Gold_6 },
-            new GoldBuyData { buyNum = 150000, costType = PayTypeEnum.RMB, buyItemEnum = ItemEnum.Gold_18 },
-            new GoldBuyData { buyNum = 20000, costType = PayTypeEnum.Diamond, buyItemEnum = ItemEnum.Gold_D1, costNum = 50 },
-            new GoldBuyData { buyNum = 100000, costType = PayTypeEnum.Diamond, buyItemEnum = ItemEnum.Gold_D2, costNum = 200 } };
+        GoldBuyData G(int num, PayTypeEnum type, ItemEnum id, int cost)
+        {
+            return new GoldBuyData { buyNum = num, costType = type, buyItemEnum = id, costNum = cost };
+        }
+        gold.goldBuyDatas = new[] { G(30000, PayTypeEnum.RMB, ItemEnum.Gold_6, 0), G(150000, PayTypeEnum.RMB, ItemEnum.Gold_18, 0),
+            G(20000, PayTypeEnum.Diamond, ItemEnum.Gold_D1, 50), G(100000, PayTypeEnum.Diamond, ItemEnum.Gold_D2, 200) };
         gold.btnBuyTF = new Button[4];
         gold.showTF = new GoldScrollView.ShowCompentTF[4];
         for (int i = 0; i < 4; i++)
@@ -89,8 +87,6 @@ static partial class UIScene
         }
         gift.specialpriceTF = Build.Label(gift.transform, "Special", Rmb(ItemEnum.QGLW)).transform;
         gift.specialLhqPriceTF = Build.Label(gift.transform, "SpecialLhq", Rmb(ItemEnum.LHQ)).transform;
-        gift.specialpriceTF.gameObject.SetActive(false);
-        gift.specialLhqPriceTF.gameObject.SetActive(false);
 
         // 特殊用户的礼包弹窗
         var nn = Build.Add<PanelGiftNoNormal>(canvas, PanelGiftNoNormal.panelName, false);

@@ -4,10 +4,8 @@ using UnityEngine.UI;
 //当前角色的名字
 public class SortCompent : MonoBehaviour
 {
-    public Text sortText;
-
     public void showSort(RoleType roleType, int roleI)
     {
-        sortText.text = (roleType == RoleType.T_Tank ? "坦克" : "飞机") + (roleI + 1);
+        GetComponent<Text>().text = (roleType == RoleType.T_Tank ? "坦克" : "飞机") + (roleI + 1);
     }
 }

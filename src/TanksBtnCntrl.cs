@@ -45,7 +45,7 @@ public class TanksBtnCntrl : MonoBehaviour
         {
             PayTypeEnum type = roleCost.buyRoleCost.costType;
             btnUnLock.gameObject.SetActive(true);
-            btnUnLock.setShowBtn(type, type == PayTypeEnum.RMB ? (int)PaymentConfig.GetPayConfigItem((int)roleCost.buyRoleCost.buyItemId, 1, DealPayReason.ROLE_BUY).priceInRMB : roleCost.buyRoleCost.costNum);
+            btnUnLock.setShowBtn(type, type == PayTypeEnum.RMB ? (int)PaymentConfig.GetPayConfigItem(roleCost.buyRoleCost.buyItemId, 1, DealPayReason.ROLE_BUY).priceInRMB : roleCost.buyRoleCost.costNum);
             return;
         }
         if (lv < maxLv || !beHideUpLVBtn)

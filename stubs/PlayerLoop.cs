@@ -122,6 +122,7 @@ namespace UnityEngine
                 }
                 X<Text>(x => "\"" + x.text?.Replace("\n", "\\n") + "\"");
                 X<Image>(x => "[image" + (x.sprite ? " " + x.sprite.name : "") + " fill=" + x.fillAmount.ToString("F2", inv) + "]");
+                X<RawImage>(x => x.texture ? "[image " + x.texture.name + "]" : "");
                 X<Button>(x => "[button]");
                 X<Animator>(x => x.state == null ? "" : "<" + x.state + " t=" + x.time.ToString("F1", inv) + ">");
                 X<AudioSource>(x =>

@@ -57,7 +57,8 @@ public class ShopTests
     {
         Shop();
         string s = Host.Run("click " + S + "BtnGift");
-        Assert.Contains(S + "Gift/Gift0/Btn/Price", s);
+        Assert.Contains(S + "Gift/Gift0/Btn/Price \"6\"", s);
+        Assert.Contains(S + "Gift/Gift3/Btn/Price \"30\"", s);
         Assert.Contains(S + "Gift/Gift4/Btn/Special \"特价", s);
         Assert.DoesNotContain(S + "Gift/Gift4/Btn/Price", s);
         Assert.DoesNotContain("Bought", s);
@@ -83,9 +84,12 @@ public class ShopTests
     public void VipPopupShowsPriceAndBuysThroughBilling()
     {
         TestGame.Menu();
-        PanelVip.OpenPanel(false);
+        Host.Run("click Canvas/PanelMainMenu/BtnStart");
+        Host.Run("wait 1");
+        Assert.Contains("Canvas/PanelVip/BtnGold", Host.Run("click Canvas/PanelSelectTank/BtnVip"));
         string s = Host.Run("click Canvas/PanelVip/BtnGold");
-        Assert.Contains("Canvas/PanelVip_Gold/BtnKS/Text \"黄金VIP，仅需", s);
+        Assert.Contains("Canvas/PanelVip_Gold/BtnYG/Price \"15\"", s);
+        Assert.Contains("Canvas/PanelVip_Gold/BtnKS/Text \"黄金VIP，仅需15元\"", s);
         Host.Run("click Canvas/PanelVip_Gold/BtnYG");
         Assert.False(PanelVip.beBuyVip1);
         Assert.DoesNotContain("PanelVip_Gold", Host.Run("back"));
@@ -117,6 +121,7 @@ public class ShopTests
             Assert.True(GameDataSave.BeHas(RoleType.T_Tank, 1));
             Assert.Contains(S + "Gift/Gift6/Bought", s);
             Assert.DoesNotContain(S + "Gift/Gift6/Btn", s);
+            Assert.Equal("role1", PanelGameShop.self.giftScrollView.itemImgs[6].texture.name);
             s = Host.Run("click " + S + "Gift/Gift3/Btn");
             Assert.True(PanelGiftQGLW.beBuyGiftQGLW);
             Assert.DoesNotContain("Special \"", s);
