@@ -41,7 +41,7 @@ public static class Host
         {
             return "error: " + line + ": " + e.Message;
         }
-        return PlayerLoop.Dump();
+        return "金币 " + LItemManager.Instance.GetItem(ItemID.GOLD).Count + "  钻石 " + LItemManager.Instance.GetItem(1).Count + "\n" + PlayerLoop.Dump();
     }
 
     static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
