@@ -4,7 +4,8 @@ using UnityEngine;
 // 游戏的启动：dotnet run --project example，命令见 README
 const string prefs = "player.prefs";
 Host.Start(prefs);
-Console.WriteLine(PlayerLoop.Dump());
+PlayerLoop.RunFrame();
+Console.WriteLine(Host.Run("show"));
 string line;
 while ((line = Console.ReadLine()) != null)
 {
