@@ -28,7 +28,7 @@ static class Build
 
     public static Image Img(Transform parent, string name) { return Add<Image>(parent, name); }
 
-    public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+    public static AudioClip Clip(string name) { return AudioClip.Create(name, 1, 1, 44100, false); }
 
-    public static Sprite Spr(string name) { return new Sprite { name = name }; }
+    public static Sprite Spr(string name) { return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f)); }
 }

@@ -78,7 +78,7 @@ static partial class UIScene
         gift.columns = new GameObject[7];
         for (int i = 0; i < 7; i++)
         {
-            gift.itemImgSprs[i] = new Texture { name = names[i] };
+            gift.itemImgSprs[i] = new Texture2D(1, 1) { name = names[i] };
             Transform c = (gift.columns[i] = Build.Node(gift.transform, "Gift" + i)).transform;
             gift.itemImgs[i] = Build.Add<RawImage>(c, "Img");
             gift.btnBuyTF[i] = Build.Btn(c, "Btn");

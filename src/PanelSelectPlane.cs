@@ -55,6 +55,7 @@ public class PanelSelectPlane : MonoBehaviour {
     //---------------选择关卡页面---------------------//
     public void openPanel(bool showSelectChapter, bool showproperty, bool bebacktank) {
         if (!showproperty) {
+            pushRoleI = -1;
             int chapterI = Constant.self.GetPushRole(RoleType.T_Plane, GameDataSave.GetPassChapterI() + 2); //下N关有推送角色
             if (chapterI != -1 && !GameDataSave.BeHas(RoleType.T_Plane, chapterI - 1)) {
                 Data.self.curFollowCI = chapterI - 1;

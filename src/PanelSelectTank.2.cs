@@ -92,6 +92,7 @@ public class PanelSelectTank : MonoBehaviour
 
         if (!showproperty)
         {
+            pushRoleI = -1;
             int pushI = Constant.self.GetPushRole(RoleType.T_Tank, GameDataSave.GetPassChapterI() + 2);
             if (pushI != -1 && !GameDataSave.BeHas(RoleType.T_Tank, pushI - 1))
             {

@@ -62,7 +62,7 @@ public class PlaneBtnContrl : MonoBehaviour {
             if (GameDataSave.GetLevel(RoleType.T_Plane, curFollowC) < RoleCostData.self.MaxLevel || beHideUpLvBtn == false) {
                 btnUpdate.gameObject.SetActive(true);
                 yield return new WaitForSeconds(0.2f);
-                btnMaxLevel.gameObject.SetActive(true);
+                if (btnRepair == null || !btnRepair.gameObject.activeSelf) { btnMaxLevel.gameObject.SetActive(true); }
             }
         }
     }

@@ -63,11 +63,11 @@ public class SettleTarget : MonoBehaviour {
 		
 		if(success){		
 			targetGet[0].gameObject.SetActive(true);
-			if(Data.self.passGameUseTime < chapterContrl.levelStarsCondition[1].conditionNum){
+			if(Data.self.passGameUseTime <= chapterContrl.levelStarsCondition[1].conditionNum){
 				targetGet[1].gameObject.SetActive(true);	
 				targetTexts[1].color = getColor;		
 			}	
-			if(Data.self.passGameUseTime < chapterContrl.levelStarsCondition[2].conditionNum){
+			if(Data.self.passGameUseTime <= chapterContrl.levelStarsCondition[2].conditionNum){
 				targetGet[2].gameObject.SetActive(true);
 				targetTexts[2].color = getColor;			
 			}

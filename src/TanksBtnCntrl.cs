@@ -15,7 +15,9 @@ public class TanksBtnCntrl : MonoBehaviour
 
     public void showInitAni()
     {
-        hideTransform();
+        btnUnLock.gameObject.SetActive(false);
+        btnUpdate.gameObject.SetActive(false);
+        btnMaxLevel.gameObject.SetActive(false);
         StartCoroutine(showBtnAni());
     }
 
@@ -29,7 +31,7 @@ public class TanksBtnCntrl : MonoBehaviour
         {
             btnUpdate.gameObject.SetActive(true);
             yield return new WaitForSeconds(0.2f);
-            btnMaxLevel.gameObject.SetActive(true);
+            if (btnRepair == null || !btnRepair.gameObject.activeSelf) btnMaxLevel.gameObject.SetActive(true);
         }
     }
 

@@ -23,7 +23,11 @@ namespace UnityEngine
         public float normalizedTime;
     }
 
-    public class AudioClip : Object { }
+    public sealed class AudioClip : Object
+    {
+        AudioClip() { }
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) { return new AudioClip { name = name }; }
+    }
 
     public class AudioSource : Behaviour
     {
@@ -39,8 +43,14 @@ namespace UnityEngine
         internal override void DoDisable() => playing = false;
     }
 
-    public class Sprite : Object { }
-    public class Texture : Object { }
+    public sealed class Sprite : Object
+    {
+        Sprite() { }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { name = texture.name }; }
+    }
+    public struct Rect { public Rect(float x, float y, float width, float height) { } }
+    public class Texture : Object { protected Texture() { } }
+    public class Texture2D : Texture { public Texture2D(int width, int height) { } }
     public class ParticleSystem : Component { }
 
     public class Camera : Behaviour
