@@ -29,7 +29,7 @@ public class Init : MonoBehaviour {
 	{
 		DontDestroyOnLoad(gameObject);
 		
-		beShowAnimation = (PlayerPrefs.GetString("beShowAnimation") == "1") ? true : false;
+		beShowAnimation = PlayerPrefs.GetString("beShowAnimation") == "1";
 		if (!beShowAnimation || ShowAniAgain)
 		{
 			animation1TF.gameObject.SetActive(true);

@@ -30,7 +30,7 @@ public class PanelGameShop : MonoBehaviour {
         if (self == null)
         {
             GameObject panelObj = Resources.Load("Shop") as GameObject;
-            GameObject childObj = Instantiate(panelObj) as GameObject;
+            GameObject childObj = Instantiate(panelObj);
             childObj.transform.SetParent(UiMgr.self.uiCanvas.transform, false);
             childObj.transform.GetComponent<PanelGameShop>().openPanel();
         }

@@ -244,7 +244,7 @@ public class PanelSelectTank : MonoBehaviour
             {
                 PayTypeEnum payType = roleCost.buyRoleCost.costType;
                 int costnums = roleCost.buyRoleCost.costNum;
-                if (Payment.GetInstance.GetIsEnough((int)ItemID.GetPayTypeItemId(payType), costnums))
+                if (Payment.GetInstance.GetIsEnough(ItemID.GetPayTypeItemId(payType), costnums))
                 {
                     PanelBuyRoleTips.OpenPanel(RoleType.T_Tank, curPlayer);
                 }
@@ -256,7 +256,7 @@ public class PanelSelectTank : MonoBehaviour
                     {
                         PanelGiftNoNormal.OpenPanel(presentType, RoleType.T_Tank, 0, () => 
                         {
-                            if (LItemManager.Instance.UseItem((int)ItemID.GetPayTypeItemId(payType), costnums, LogData.Get(LPayReason.RoleId,roleitemid, 1, -1)))
+                            if (LItemManager.Instance.UseItem(ItemID.GetPayTypeItemId(payType), costnums, LogData.Get(LPayReason.RoleId,roleitemid, 1, -1)))
                             {
                                 GameDataSave.BuyRole(RoleType.T_Tank, curPlayer);
                             }

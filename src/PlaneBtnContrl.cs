@@ -82,7 +82,7 @@ public class PlaneBtnContrl : MonoBehaviour {
             btnUnLock.gameObject.SetActive(true);
             PayTypeEnum type = RoleCostData.self.buyPlaneCost[curFollowC].buyRoleCost.costType;
             if (type == PayTypeEnum.RMB) {
-                LPayItem pay = PaymentConfig.GetPayConfigItem((int)RoleCostData.self.buyPlaneCost[curFollowC].buyRoleCost.buyItemId, 1, DealPayReason.ROLE_BUY);
+                LPayItem pay = PaymentConfig.GetPayConfigItem(RoleCostData.self.buyPlaneCost[curFollowC].buyRoleCost.buyItemId, 1, DealPayReason.ROLE_BUY);
                 btnUnLock.setShowBtn(type, (int)pay.priceInRMB);
             }
             else {
@@ -126,14 +126,14 @@ public class PlaneBtnContrl : MonoBehaviour {
             }
 
             if (GameDataSave.GetLevel(RoleType.T_Plane, curFollowC) < RoleCostData.self.MaxLevel) {
-                if ((bool)upLVDianTF) { upLVDianTF.gameObject.SetActive(true); }
-                if ((bool)upLVAniBreath) { upLVAniBreath.enabled = true; }
-                if ((bool)upLVAniLight) { upLVAniLight.gameObject.SetActive(true); }
+                if (upLVDianTF) { upLVDianTF.gameObject.SetActive(true); }
+                if (upLVAniBreath) { upLVAniBreath.enabled = true; }
+                if (upLVAniLight) { upLVAniLight.gameObject.SetActive(true); }
             }
             else {
-                if ((bool)upLVDianTF) { upLVDianTF.gameObject.SetActive(false); }
-                if ((bool)upLVAniBreath) { upLVAniBreath.enabled = false; }
-                if ((bool)upLVAniLight) { upLVAniLight.gameObject.SetActive(false); }
+                if (upLVDianTF) { upLVDianTF.gameObject.SetActive(false); }
+                if (upLVAniBreath) { upLVAniBreath.enabled = false; }
+                if (upLVAniLight) { upLVAniLight.gameObject.SetActive(false); }
             }
         }
     }
