@@ -56,11 +56,11 @@ public class PanelSelectPlane : MonoBehaviour {
     public void openPanel(bool showSelectChapter, bool showproperty, bool bebacktank) {
         if (!showproperty) {
             pushRoleI = -1;
-            int chapterI = Constant.self.GetPushRole(RoleType.T_Plane, GameDataSave.GetPassChapterI() + 2); //下N关有推送角色
-            if (chapterI != -1 && !GameDataSave.BeHas(RoleType.T_Plane, chapterI - 1)) {
-                Data.self.curFollowCI = chapterI - 1;
+            int pushI = Constant.self.GetPushRole(RoleType.T_Plane, GameDataSave.GetPassChapterI() + 2); //下N关有推送角色
+            if (pushI != -1 && !GameDataSave.BeHas(RoleType.T_Plane, pushI - 1)) {
+                Data.self.curFollowCI = pushI - 1;
                 Data.self.SetSaveData();
-                pushRoleI = chapterI - 1;
+                pushRoleI = pushI - 1;
             }
             else if (Data.self.beChangeRole2) { //飞机不能使用时开始默认变换角色
                 int bestRoleI = Data.self.GetBestRole(RoleType.T_Plane);
@@ -85,8 +85,7 @@ public class PanelSelectPlane : MonoBehaviour {
             canClick = false;
         }
         else {
-            int show = showproperty ? 0 : 1;
-            showDetials(show != 0);
+            showDetials(!showproperty);
             canClick = true;
         }
 
@@ -163,8 +162,7 @@ public class PanelSelectPlane : MonoBehaviour {
                 else {
                     int giftId = type == PayTypeEnum.Diamond ? 53 : 51;
                     int roleID = ItemID.GetRoleItemID(RoleType.T_Plane, curRoleI);
-                    bool specialUser = AldeniaManager.GetInstance.IsForceValidateUIChannel() || !Payment.GetInstance.GetIsSpecialUser();
-                    if (specialUser && !Data.self.isSimulateSpecialUser) {
+                    if ((AldeniaManager.GetInstance.IsForceValidateUIChannel() || !Payment.GetInstance.GetIsSpecialUser()) && !Data.self.isSimulateSpecialUser) {
                         PanelBuyRoleTips.OpenPanel(RoleType.T_Plane, Data.self.curFollowCI);
                     }
                     else {

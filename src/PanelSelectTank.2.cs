@@ -134,16 +134,7 @@ public class PanelSelectTank : MonoBehaviour
         }
         else
         {
-            int tempI;
-            if (showproperty)
-            {
-                tempI = 0;
-            }
-            else
-            {
-                tempI = 1;
-            }
-            showDetials(tempI == 0 ? false : true);
+            showDetials(!showproperty);
             canClick = true;
             if (Data.self.curPlayerI == 5 && !showproperty)
             {

@@ -22,12 +22,12 @@ public class ShowPlanes : MonoBehaviour {
 
     //--显示目前角色--//
     public void showPlanes(int roleI) {
-        hideTanks();
+        hidePlanes();
         ShowRole(roleI);
         uiPlane[roleI].gameObject.SetActive(true);
     }
 
-    void hideTanks() {
+    void hidePlanes() {
         for (int i = 0; i < uiPlane.Length; i++) {
             uiPlane[i].gameObject.SetActive(false);
         }
