@@ -160,7 +160,7 @@ public class PanelSelectPlane : MonoBehaviour {
                     PanelBuyRoleTips.OpenPanel(RoleType.T_Plane, Data.self.curFollowCI);
                 }
                 else {
-                    int giftId = type == PayTypeEnum.Diamond ? 53 : 51;
+                    int giftId = type == PayTypeEnum.Diamond ? (int)ItemEnum.Diamond_12 : (int)ItemEnum.Gold_18;
                     int roleID = ItemID.GetRoleItemID(RoleType.T_Plane, curRoleI);
                     if ((AldeniaManager.GetInstance.IsForceValidateUIChannel() || !Payment.GetInstance.GetIsSpecialUser()) && !Data.self.isSimulateSpecialUser) {
                         PanelBuyRoleTips.OpenPanel(RoleType.T_Plane, Data.self.curFollowCI);

@@ -241,7 +241,7 @@ public class PanelSelectTank : MonoBehaviour
                 }
                 else
                 {
-                    int presentType = payType == PayTypeEnum.Diamond ? 53 : 51;
+                    int presentType = payType == PayTypeEnum.Diamond ? (int)ItemEnum.Diamond_12 : (int)ItemEnum.Gold_18;
                     int roleitemid = ItemID.GetRoleItemID(RoleType.T_Tank, curPlayer);
                     if ((!AldeniaManager.GetInstance.IsForceValidateUIChannel() && Payment.GetInstance.GetIsSpecialUser()) || Data.self.isSimulateSpecialUser)
                     {

@@ -158,7 +158,7 @@ public class PlaneBtnContrl : MonoBehaviour {
             btnMaxLevel.gameObject.SetActive(true);
             PayTypeEnum type = RoleCostData.self.maxLevelCost.costType;
             if (type == PayTypeEnum.RMB) {
-                LPayItem pay = PaymentConfig.GetPayConfigItem(49, 1, DealPayReason.ROLE_BUY);
+                LPayItem pay = PaymentConfig.GetPayConfigItem((int)eItemType.Max1, 1, DealPayReason.ROLE_BUY);
                 btnMaxLevel.setShowBtn(type, (int)pay.priceInRMB);
             }
             else {
@@ -193,7 +193,7 @@ public class PlaneBtnContrl : MonoBehaviour {
     public void BtnMaxLevel() {
         AldeniaManager.GetInstance.SendPageLog(false, "一键满级按钮", "一键满级");
         if ((!AldeniaManager.GetInstance.IsForceValidateUIChannel() && Payment.GetInstance.GetIsSpecialUser()) || Data.self.isSimulateSpecialUser) {
-            PanelGiftNoNormal.OpenPanel(49, RoleType.T_Plane, curFollowC, () => { });
+            PanelGiftNoNormal.OpenPanel((int)eItemType.Max1, RoleType.T_Plane, curFollowC, () => { });
         }
         else {
             Data.self.maxLVGameRoleBuy(RoleType.T_Plane, curFollowC, () => { }, () => { });

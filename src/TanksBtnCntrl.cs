@@ -77,7 +77,7 @@ public class TanksBtnCntrl : MonoBehaviour
     {
         PayTypeEnum type = RoleCostData.self.maxLevelCost.costType;
         btnMaxLevel.gameObject.SetActive(true);
-        btnMaxLevel.setShowBtn(type, type == PayTypeEnum.RMB ? (int)PaymentConfig.GetPayConfigItem(49, 1, DealPayReason.ROLE_BUY).priceInRMB : RoleCostData.self.maxLevelCost.costNum);
+        btnMaxLevel.setShowBtn(type, type == PayTypeEnum.RMB ? (int)PaymentConfig.GetPayConfigItem((int)eItemType.Max1, 1, DealPayReason.ROLE_BUY).priceInRMB : RoleCostData.self.maxLevelCost.costNum);
     }
 
     //买到或升级后刷新所在界面
@@ -111,7 +111,7 @@ public class TanksBtnCntrl : MonoBehaviour
     public void BtnMaxLv()
     {
         AldeniaManager.GetInstance.SendPageLog(false, "一键满级按钮", "一键满级");
-        if (beSpecialUser()) PanelGiftNoNormal.OpenPanel(49, RoleType.T_Tank, curPlayer, refresh);
+        if (beSpecialUser()) PanelGiftNoNormal.OpenPanel((int)eItemType.Max1, RoleType.T_Tank, curPlayer, refresh);
         else Data.self.maxLVGameRoleBuy(RoleType.T_Tank, curPlayer, refresh, () => { });
     }
 
