@@ -158,7 +158,7 @@ public class PlaneBtnContrl : MonoBehaviour {
             btnMaxLevel.gameObject.SetActive(true);
             PayTypeEnum type = RoleCostData.self.maxLevelCost.costType;
             if (type == PayTypeEnum.RMB) {
-                LPayItem pay = PaymentConfig.GetPayConfigItem((int)eItemType.Max1, 1, DealPayReason.ROLE_BUY);
+                LPayItem pay = PaymentConfig.GetPayConfigItem(RoleCostData.self.maxLevelCost.buyItemId, 1, DealPayReason.ROLE_BUY);
                 btnMaxLevel.setShowBtn(type, (int)pay.priceInRMB);
             }
             else {

@@ -77,7 +77,7 @@ public class TanksBtnCntrl : MonoBehaviour
     {
         PayTypeEnum type = RoleCostData.self.maxLevelCost.costType;
         btnMaxLevel.gameObject.SetActive(true);
-        btnMaxLevel.setShowBtn(type, type == PayTypeEnum.RMB ? (int)PaymentConfig.GetPayConfigItem((int)eItemType.Max1, 1, DealPayReason.ROLE_BUY).priceInRMB : RoleCostData.self.maxLevelCost.costNum);
+        btnMaxLevel.setShowBtn(type, type == PayTypeEnum.RMB ? (int)PaymentConfig.GetPayConfigItem(RoleCostData.self.maxLevelCost.buyItemId, 1, DealPayReason.ROLE_BUY).priceInRMB : RoleCostData.self.maxLevelCost.costNum);
     }
 
     //买到或升级后刷新所在界面
